@@ -26,14 +26,14 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
         /// <inheritdoc />
         public T GetTaxModule<T>(FeatureType featureType, TaxModuleType taxModuleType, int year) where T : GlobalModule
         {
-            GetModuleConfiguration(featureType, taxModuleType, out var type, out var supportedYears);
+            GetModuleConfiguration(featureType, taxModuleType, out var moduleTypeName, out var supportedYears);
 
             // Years are matched as exact strings, without trimming, so entries in the list must
             // carry no spaces.
             if (supportedYears != null && supportedYears.Any() && supportedYears.Split(new[] {","}, StringSplitOptions.None)
                     .ToList().Contains(year.ToString()))
             {
-                return GetModule<T>(type, Convert.ToString(year));
+                return GetModule<T>(moduleTypeName, Convert.ToString(year));
             }
 
             return null;
@@ -42,7 +42,7 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
         /// <inheritdoc />
         public Dictionary<int, T> GetTaxModules<T>(FeatureType featureType, TaxModuleType taxModuleType) where T : GlobalModule
         {
-            GetModuleConfiguration(featureType, taxModuleType, out var type, out var supportedYears);
+            GetModuleConfiguration(featureType, taxModuleType, out var moduleTypeName, out var supportedYears);
 
             var returnResult = new Dictionary<int, T>();
 
@@ -54,7 +54,7 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
                 {
                     try
                     {
-                        var entryPoint = GetModule<T>(type, year);
+                        var entryPoint = GetModule<T>(moduleTypeName, year);
                         returnResult.Add(Convert.ToInt32(year), entryPoint);
                     }
                     catch (Exception exception)
@@ -69,7 +69,7 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
         /// <inheritdoc />
         public T GetLatestTaxModule<T>(FeatureType featureType, TaxModuleType taxModuleType) where T : GlobalModule
         {
-            GetModuleConfiguration(featureType, taxModuleType, out var type, out var supportedYears);
+            GetModuleConfiguration(featureType, taxModuleType, out var moduleTypeName, out var supportedYears);
             
             if (supportedYears!=null && supportedYears.Any())
             {
@@ -77,7 +77,7 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
                 // same number of digits.
                 var year = supportedYears.Split(new[] { "," }, StringSplitOptions.None)
                     .OrderByDescending(y=>y).FirstOrDefault();
-                return GetModule<T>(type, year);
+                return GetModule<T>(moduleTypeName, year);
             }
             return null;
         }
@@ -85,13 +85,13 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
         /// <inheritdoc />
         public T GetEarliestTaxModule<T>(FeatureType featureType, TaxModuleType taxModuleType) where T : GlobalModule
         {
-            GetModuleConfiguration(featureType, taxModuleType, out var type, out var supportedYears);
+            GetModuleConfiguration(featureType, taxModuleType, out var moduleTypeName, out var supportedYears);
 
             if (supportedYears != null && supportedYears.Any())
             {
                 var year = supportedYears.Split(new[] { "," }, StringSplitOptions.None)
                     .OrderBy(y => y).FirstOrDefault();
-                return GetModule<T>(type, year);
+                return GetModule<T>(moduleTypeName, year);
             }
             return null;
         }
@@ -101,10 +101,10 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
         /// comma-separated year list stored there, e.g. Hub and T1 give
         /// "hub\configuration\T1\years".
         /// </summary>
-        private void GetModuleConfiguration(FeatureType featureType, TaxModuleType taxModuleType, out string tType, out string supportedYears)
+        private void GetModuleConfiguration(FeatureType featureType, TaxModuleType taxModuleType, out string moduleTypeName, out string supportedYears)
         {
             var path = string.Empty;
-            tType = string.Empty;
+            moduleTypeName = string.Empty;
 
             switch (featureType)
             {
@@ -120,22 +120,22 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
             }
 
             //Convert moduleType to string
-            tType = Enum.GetName(typeof(TaxModuleType), taxModuleType);
-            path = string.Format(path, tType);
+            moduleTypeName = Enum.GetName(typeof(TaxModuleType), taxModuleType);
+            path = string.Format(path, moduleTypeName);
 
             supportedYears = _configurationReader.GetConfiguration(path);
         }
 
         /// <summary>
-        /// Loads "{tType}{year}.dll" from the directory of this assembly and creates its exported
-        /// type "{tType}{year}Module", e.g. T2 and "2020" give T22020.dll and T22020Module. The
+        /// Loads "{moduleTypeName}{year}.dll" from the directory of this assembly and creates its exported
+        /// type "{moduleTypeName}{year}Module", e.g. T2 and "2020" give T22020.dll and T22020Module. The
         /// type needs a public parameterless constructor and must be castable to T.
         /// </summary>
-        private static T GetModule<T>(string tType, string year) where T : GlobalModule
+        private static T GetModule<T>(string moduleTypeName, string year) where T : GlobalModule
         {
-            var newAssembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), $"{tType}{year}.dll"));
+            var newAssembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), $"{moduleTypeName}{year}.dll"));
             var exportedTypes = newAssembly.GetExportedTypes();
-            var type = exportedTypes.FirstOrDefault(t => t.Name == $"{tType}{year}Module");
+            var type = exportedTypes.FirstOrDefault(t => t.Name == $"{moduleTypeName}{year}Module");
             var taxModule = (T)Activator.CreateInstance(type);
             return taxModule;
         }

@@ -136,8 +136,7 @@ namespace Intuit.DORLEDEX.Profile.TaxModuleProvider
             var newAssembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), $"{moduleTypeName}{year}.dll"));
             var exportedTypes = newAssembly.GetExportedTypes();
             var type = exportedTypes.FirstOrDefault(t => t.Name == $"{moduleTypeName}{year}Module");
-            var taxModule = (T)Activator.CreateInstance(type);
-            return taxModule;
+            return (T)Activator.CreateInstance(type);
         }
     }
 }
